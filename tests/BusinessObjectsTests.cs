@@ -8,24 +8,6 @@ namespace DorlaRex.Tests
 {
     public class BusinessObjectsTests : Scratch
     {
-        static string NewPin(FilPin.TypeOfPin type, string name)
-        {
-            FilPin p = new FilPin();
-            p.Fields = new FilPinModel { id = Guid.NewGuid().ToString(), name = name, type = type };
-            Assert.Equal("", p.Insert());
-            return p.Fields.id;
-        }
-
-        static string NewContact(string name, string pwd)
-        {
-            SynFl s = new SynFl();
-            s.Fields.Name = name;
-            s.Fields.pwd = pwd;
-            s.Fields.Department = NewPin(FilPin.TypeOfPin.Department, "Λογιστήριο");
-            Assert.Equal("", s.Insert());
-            return s.Fields.id;
-        }
-
         [Fact]
         public void ReadOfAMissingIdAndASecondInsertGiveAnErrorText()
         {

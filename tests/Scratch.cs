@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using AccessControlClassLibrary.BusinessObjects;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -16,6 +17,24 @@ namespace DorlaRex.Tests
             string dir = Path.Combine(Path.GetTempPath(), "dorlarex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "app_data"));
             Environment.CurrentDirectory = dir;
+        }
+
+        protected static string NewPin(FilPin.TypeOfPin type, string name)
+        {
+            FilPin p = new FilPin();
+            p.Fields = new FilPinModel { id = Guid.NewGuid().ToString(), name = name, type = type };
+            Assert.Equal("", p.Insert());
+            return p.Fields.id;
+        }
+
+        protected static string NewContact(string name, string pwd)
+        {
+            SynFl s = new SynFl();
+            s.Fields.Name = name;
+            s.Fields.pwd = pwd;
+            s.Fields.Department = NewPin(FilPin.TypeOfPin.Department, "Λογιστήριο");
+            Assert.Equal("", s.Insert());
+            return s.Fields.id;
         }
 
         public void Dispose()

@@ -391,7 +391,9 @@ namespace DorlaRex.MForms
 
         private void megaDetail_adeies_DeleteRecord(object sender, EventArgs e)
         {
-            MessageBox.Show("hello");
+            foreach (DataGridViewRow row in megaDetail_adeies.megaGridView.SelectedRows)
+                new Absences().Delete(row.Cells[megaDetail_adeies.PrimaryFields[0]].Value.ToString());
+            megaDetail_adeies.RefreshData();
         }
     }
 }

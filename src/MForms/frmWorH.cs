@@ -35,6 +35,7 @@ namespace DorlaRex.MForms
         {
             InitializeComponent();
             id = _id;
+            setFormsGlobals();
         }
 
         /// <summary>
@@ -163,7 +164,14 @@ namespace DorlaRex.MForms
         /// </summary>
         public override void CustomizeMenu()
         {
-
+            ToolStripMenuItem mnuDates = new ToolStripMenuItem("Τμήματα");
+            mnuDates.Click += (sender, e) =>
+            {
+                CallfrmPinFl(FilPin.TypeOfPin.Dates, megaCombo_Dates.megaComboBox);
+            };
+            ToolStripDropDownButton menuSettings = new ToolStripDropDownButton("Ρυθμίσεις");
+            menuSettings.DropDownItems.AddRange(new ToolStripItem[] { mnuDates });
+            menu.Items.AddRange(new ToolStripItem[] { menuSettings });
         }
 
         #endregion

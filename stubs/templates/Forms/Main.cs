@@ -58,14 +58,16 @@ namespace templates.Forms
         public ComboBox users = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
         public TextBox password = new TextBox { Dock = DockStyle.Top, PasswordChar = '*' };
         public Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+        public Button cancel = new Button { Text = "Ακύρωση", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
 
         public LoginForm()
         {
             Text = "Σύνδεση χρήστη";
             Height = 150;
             StartPosition = FormStartPosition.CenterScreen;
-            Controls.AddRange(new Control[] { ok, password, users });
+            Controls.AddRange(new Control[] { cancel, ok, password, users });
             AcceptButton = ok;
+            CancelButton = cancel;
         }
 
         /// <summary>The name of the user who logged in, null when the login was cancelled.</summary>
