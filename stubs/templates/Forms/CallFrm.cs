@@ -33,6 +33,7 @@ namespace templates.Forms
 
         public CallFrm()
         {
+            ClientSize = new System.Drawing.Size(760, 420);
             ToolStripDropDownButton records = new ToolStripDropDownButton("Εγγραφές");
             records.DropDownItems.AddRange(new ToolStripItem[] { newMenuItem, editMenuItem, deleteMenuItem, refreshMenuItem });
             menu.Items.Add(records);

@@ -68,6 +68,7 @@ namespace templates.Forms
             Controls.AddRange(new Control[] { cancel, ok, password, users });
             AcceptButton = ok;
             CancelButton = cancel;
+            ActiveControl = password;
         }
 
         /// <summary>The name of the user who logged in, null when the login was cancelled.</summary>
