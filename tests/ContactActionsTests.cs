@@ -106,14 +106,10 @@ namespace DorlaRex.Tests
                 }
             });
             server.Start();
-            foreach (string[] setting in new[] { new[] { "xr007", "office@example.com" }, new[] { "xr008", "localhost" },
-                                                 new[] { "xr009", "secret" }, new[] { "xr010", ((IPEndPoint)smtp.LocalEndpoint).Port.ToString() } })
-            {
-                FilPin p = new FilPin();
-                p.Fields.id = setting[0];
-                p.Fields.name = setting[1];
-                p.Update();
-            }
+            Setting("xr007", "office@example.com");
+            Setting("xr008", "localhost");
+            Setting("xr009", "secret");
+            Setting("xr010", ((IPEndPoint)smtp.LocalEndpoint).Port.ToString());
             SynFl s = new SynFl();
             s.Fields = new SynFlModel { Name = "Άννα", eMail = "anna@example.com", Memo = "Αύριο στις 9" };
             s.Insert();

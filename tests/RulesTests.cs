@@ -82,25 +82,17 @@ namespace DorlaRex.Tests
                 list.newMenuItem.PerformClick();
         }
 
-        static void Source(string tablet)
-        {
-            FilPin p = new FilPin();
-            p.Fields.id = "xr004";
-            p.Fields.name = tablet;
-            p.Update();
-        }
-
         [Fact]
         public void AnUnreachableTabletIsToldAndAFileSourceIsRead()
         {
             frmMain main = Ui.LoggedIn();
-            Source("http://localhost:1/database.xml");
+            Setting("xr004", "http://localhost:1/database.xml");
             using (new Answers(Answers.Box(DialogResult.Yes), Answers.Box(DialogResult.OK)))
                 Ui.Item(main.toolsMenu.DropDownItems, "Εισαγωγή απο Tablet 1").PerformClick();
             Assert.Empty(main.MdiChildren);
 
             File.WriteAllText("tablet.xml", "<ArrayOfXroFlModel><XroFlModel><dt>2026-12-01T08:00:05</dt><pw>1</pw><io>In</io></XroFlModel></ArrayOfXroFlModel>", Encoding.Unicode);
-            Source(Path.GetFullPath("tablet.xml"));
+            Setting("xr004", Path.GetFullPath("tablet.xml"));
             using (new Answers(Answers.Box(DialogResult.Yes)))
                 Ui.Item(main.toolsMenu.DropDownItems, "Εισαγωγή απο Tablet 1").PerformClick();
             Assert.Equal("1", Ui.Child<CallImport>(main).DataGrid.Rows[0].Cells["pw"].Value);
@@ -113,7 +105,7 @@ namespace DorlaRex.Tests
                 "<XroFlModel><dt>2026-12-01T08:00:05</dt><pw>7</pw><io>In</io></XroFlModel>" +
                 "<XroFlModel><dt>2026-12-01T09:00:05</dt><pw>8</pw><io>In</io></XroFlModel></ArrayOfXroFlModel>", Encoding.Unicode);
             frmMain main = Ui.LoggedIn();
-            Source(Path.GetFullPath("tablet.xml"));
+            Setting("xr004", Path.GetFullPath("tablet.xml"));
             using (new Answers(Answers.Box(DialogResult.Yes)))
                 Ui.Item(main.toolsMenu.DropDownItems, "Εισαγωγή απο Tablet 1").PerformClick();
             CallImport import = Ui.Child<CallImport>(main);

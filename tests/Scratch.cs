@@ -11,10 +11,11 @@ namespace DorlaRex.Tests
     public abstract class Scratch : IDisposable
     {
         readonly string previous = Environment.CurrentDirectory;
+        readonly string dir;
 
         protected Scratch()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "dorlarex-" + Guid.NewGuid().ToString("N"));
+            dir = Path.Combine(Path.GetTempPath(), "dorlarex-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "app_data"));
             Environment.CurrentDirectory = dir;
         }
@@ -37,9 +38,18 @@ namespace DorlaRex.Tests
             return s.Fields.id;
         }
 
+        protected static void Setting(string id, string value)
+        {
+            FilPin p = new FilPin();
+            p.Fields.id = id;
+            p.Fields.name = value;
+            Assert.Equal("", p.Update());
+        }
+
         public void Dispose()
         {
             Environment.CurrentDirectory = previous;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
         }
     }
 }

@@ -42,10 +42,7 @@ namespace DorlaRex.Tests
                     c.Response.Close();
                 }
             }) { IsBackground = true }.Start();
-            FilPin p = new FilPin();
-            p.Fields.id = "xr004";
-            p.Fields.name = "http://localhost:" + port + "/database.xml";
-            p.Update();
+            Setting("xr004", "http://localhost:" + port + "/database.xml");
         }
 
         public new void Dispose()
