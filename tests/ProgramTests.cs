@@ -26,6 +26,12 @@ namespace DorlaRex.Tests
             Assert.Equal("admin", templates.GlobalData.Current.username);
             Assert.Equal("admin - Εταιρεία", main.toolStrip.Items[main.toolStrip.Items.Count - 1].Text);
             main.Close();
+
+            frmMain cancelled = new frmMain();
+            using (new Answers(Answers.On<LoginForm>(l => l.cancel.PerformClick())))
+                cancelled.Show();
+            Application.DoEvents();
+            Assert.True(cancelled.IsDisposed);
         }
 
         [Fact]
