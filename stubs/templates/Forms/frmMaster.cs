@@ -2,7 +2,6 @@
 // object through the datafield of each mega control.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using templates.UserControls;
@@ -76,7 +75,7 @@ namespace templates.Forms
             object copy = Activator.CreateInstance(fields.GetType());
             foreach (PropertyInfo p in fields.GetType().GetProperties())
                 p.SetValue(copy, p.GetValue(fields));
-            foreach (KeyValuePair<megaControl, PropertyInfo> b in Bound(this, fields).ToList())
+            foreach (KeyValuePair<megaControl, PropertyInfo> b in Bound(this, fields))
             {
                 PropertyInfo p = b.Value;
                 try

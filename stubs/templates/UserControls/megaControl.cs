@@ -42,7 +42,8 @@ namespace templates.UserControls
         /// <summary>The box holds a number: frmMaster converts it to the property's type.</summary>
         public bool Text_IsNumber { get; set; }
         /// <summary>The text the box starts with.</summary>
-        public string Text_Default { get { return null; } set { if (value != null) megaTextBox.Text = value; } }
+        public string Text_Default { get { return textDefault; } set { textDefault = value; if (value != null) megaTextBox.Text = value; } }
+        string textDefault;
     }
 
     /// <summary>A key typed in or picked from CallForm, with the name it stands for in megaDisplay.</summary>
