@@ -71,7 +71,8 @@ namespace DorlaRex.Tests
             Assert.Single(new XroFl("").ReadZoom("CallXorFrm").Rows);
             string log = File.ReadAllText(Path.Combine("app_data", "import.log"));
             Assert.Contains("Records : 3", log);
-            Assert.Contains("Κωδικός:9999", log);
+            Assert.Contains("Κωδικός:9999 Ώρα:", log);
+            Assert.Contains("01/12/2026 16:30:00", log);
             Assert.Equal(2, log.Split('\n').Count(l => l.StartsWith("Εγγραφή:")));
 
             using (new Answers(Answers.Box(DialogResult.Yes), Answers.Box(DialogResult.OK)))

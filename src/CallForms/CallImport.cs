@@ -120,7 +120,7 @@ namespace DorlaRex.CallForms
                         else { 
                             errorFound = true;
                             errors += "Εγγραφή:" + (i + 1).ToString() + " Κωδικός:" + DataGrid.SelectedRows[i].Cells["pw"].Value.ToString() + 
-                                      " Ώρα:" + f.Fields.dt.ToString("ddd dd/MM/yyyy hh:mm:ss") + "\n";
+                                      " Ώρα:" + f.Fields.dt.ToString("ddd dd/MM/yyyy HH:mm:ss") + "\n";
                             // Ignore stops the prompts for the rest of this run, and Retry keeps
                             // prompting. Abort leaves the loop, but the log is still written and
                             // shown.
@@ -128,7 +128,7 @@ namespace DorlaRex.CallForms
                             {
                                 DialogResult answer = MessageBox.Show("Δεν βρέθηκε ο κωδικός στην εγγραφή :" + (i + 1).ToString() + " απο " + DataGrid.SelectedRows.Count.ToString() +
                                                                       "\n\nΚωδικός : " + DataGrid.SelectedRows[i].Cells["pw"].Value.ToString() +
-                                                                      "\nΏρα : " + f.Fields.dt.ToString("ddd dd/MM/yyyy hh:mm:ss") +
+                                                                      "\nΏρα : " + f.Fields.dt.ToString("ddd dd/MM/yyyy HH:mm:ss") +
                                                                       "\nΕνέργεια : " + DataGrid.SelectedRows[i].Cells["io"].Value.ToString() +
                                                                       "\n\nAbort : Οριστική ακύρωση.\nRetry : Κάθε φορά που θα βρίσκει σφάλμα θα ειδοποιεί.\nIgnore : Κάθε φρρά που θα βρίσκει σφάλμα θα το προσπερνα(δεν θα εισάγει εγγραφή) και θα πηγαίνει στην επόμενη εγγραφή για είσοδο.", "Δεν καταχωρήθηκε η εγγραφή !",
                                                                       MessageBoxButtons.AbortRetryIgnore);
