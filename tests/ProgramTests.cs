@@ -54,6 +54,12 @@ namespace DorlaRex.Tests
             using (new Answers(Answers.Box(DialogResult.Yes)))
                 list.deleteMenuItem.PerformClick();
             Assert.Equal(0, list.DataGrid.Rows.Count);
+
+            frmSynFl upper = new frmSynFl("NEW") { MdiParent = main };
+            upper.Show();
+            Ui.Find<megaText>(upper, "megaText_Name").megaTextBox.Text = "Νίκος";
+            Ui.Save(upper);
+            Assert.Single(new SynFl().ReadZoom("CallSynFrm").Rows);
             main.Close();
         }
 
@@ -75,6 +81,10 @@ namespace DorlaRex.Tests
             Ui.Save(form);
             Assert.Equal("Πέτρος", list.DataGrid.Rows[0].Cells["SynFlDescription"].Value);
             Assert.Equal("Έξοδος", list.DataGrid.Rows[0].Cells["InOutDescription"].Value);
+            frmXorFl upper = new frmXorFl("NEW", id) { MdiParent = main };
+            upper.Show();
+            Ui.Save(upper);
+            Assert.Equal(2, new XroFl("").ReadZoom("CallXorFrm").Rows.Count);
             main.Close();
         }
 
@@ -118,6 +128,12 @@ namespace DorlaRex.Tests
             Ui.Save(form);
             Assert.Equal("Πρωινό", list.DataGrid.Rows[0].Cells["DatesDescription"].Value);
             Assert.Equal(15L, list.DataGrid.Rows[0].Cells["sDelay"].Value);
+            DataGridViewCell end = list.DataGrid.Rows[0].Cells["dte"];
+            Assert.Equal(((DateTime)end.Value).ToString("ddd dd/MM/yyyy"), end.FormattedValue);
+            frmWorH upper = new frmWorH("NEW") { MdiParent = main };
+            upper.Show();
+            Ui.Save(upper);
+            Assert.Equal(2, new WorH().ReadZoom("CallWorH").Rows.Count);
             main.Close();
         }
     }

@@ -90,12 +90,25 @@ namespace DorlaRex.Tests
             using (new Answers(Answers.Box(DialogResult.Yes), Answers.Box(DialogResult.OK)))
                 Ui.Item(main.toolsMenu.DropDownItems, "Εισαγωγή απο Tablet 1").PerformClick();
             Assert.Empty(main.MdiChildren);
+            Setting("xr004", Path.GetFullPath("missing.xml"));
+            using (new Answers(Answers.Box(DialogResult.Yes), Answers.Box(DialogResult.OK)))
+                Ui.Item(main.toolsMenu.DropDownItems, "Εισαγωγή απο Tablet 1").PerformClick();
+            Assert.Equal("Προσοχή !", Answers.Boxes[1]);
+            Assert.Empty(main.MdiChildren);
 
             File.WriteAllText("tablet.xml", "<ArrayOfXroFlModel><XroFlModel><dt>2026-12-01T08:00:05</dt><pw>1</pw><io>In</io></XroFlModel></ArrayOfXroFlModel>", Encoding.Unicode);
             Setting("xr004", Path.GetFullPath("tablet.xml"));
             using (new Answers(Answers.Box(DialogResult.Yes)))
                 Ui.Item(main.toolsMenu.DropDownItems, "Εισαγωγή απο Tablet 1").PerformClick();
             Assert.Equal("1", Ui.Child<CallImport>(main).DataGrid.Rows[0].Cells["pw"].Value);
+
+            // The tablet's data cannot be written to app_data.
+            File.Delete(Path.Combine("app_data", "database.xml"));
+            Directory.CreateDirectory(Path.Combine("app_data", "database.xml"));
+            Setting("xr005", Path.GetFullPath("tablet.xml"));
+            using (new Answers(Answers.Box(DialogResult.Yes), Answers.Box(DialogResult.OK)))
+                Ui.Item(main.toolsMenu.DropDownItems, "Εισαγωγή απο Tablet 2").PerformClick();
+            Assert.Equal("Σφάλμα !", Answers.Boxes[1]);
         }
 
         [Fact]
@@ -111,7 +124,7 @@ namespace DorlaRex.Tests
             CallImport import = Ui.Child<CallImport>(main);
             import.DataGrid.SelectAll();
             using (new Answers(Answers.Box(DialogResult.Yes), Answers.Box(DialogResult.Abort),
-                               Answers.On<CodeEditor>(c => c.Close()), Answers.Box(DialogResult.OK)))
+                               Answers.On<CodeEditor>(c => c.Close())))
                 Ui.Button(import.menu, "Ενέργειες", "Εισαγωγή δεδομένων απο το tablet 1").PerformClick();
             string log = File.ReadAllText(Path.Combine("app_data", "import.log"));
             Assert.Single(log.Split('\n'), l => l.StartsWith("Εγγραφή:"));

@@ -94,6 +94,7 @@ namespace DorlaRex.CallForms
                     le.Visible = true;
                     string errors = "Import data - tablet "+tablet+"\n"+DateTime.Now.ToLongTimeString()+"\nRecords : "+DataGrid.SelectedRows.Count.ToString()+"\n";
                     bool errorFound = false;
+                    bool aborted = false;
                     for (int i = 0; i < DataGrid.SelectedRows.Count; i++)
                     {
                         // The same XroFl is reused for every row, so each pass must overwrite the
@@ -135,6 +136,7 @@ namespace DorlaRex.CallForms
                                 if (answer == DialogResult.Ignore) askErrorWithError = false;
                                 if (answer == DialogResult.Abort) 
                                 {
+                                    aborted = true;
                                     break;
                                 }
                             }
@@ -157,11 +159,10 @@ namespace DorlaRex.CallForms
                     le.Visible = false;
                     Form frm = new CodeEditor(@"app_data\import.log");
                     frm.ShowDialog();
+                    // The completion message is shown only for an import that ran to its end.
+                    if (!aborted) MessageBox.Show("Η διαδικασία ολοκληρώθηκε !", "Προσοχή !");
                 }
-                // This runs after both Yes and No, so the completion message also appears when the
-                // user declined.
                 Cursor.Current = Cursors.Default;
-                MessageBox.Show("Η διαδικασία ολοκληρώθηκε !", "Προσοχή !");
             };
 
             ToolStripMenuItem menuDelete = new ToolStripMenuItem("Διαγραφή δεδομένων στο Tablet " + tablet);
@@ -189,6 +190,7 @@ namespace DorlaRex.CallForms
                             // GetResponse throws on connection failures and on non-success status
                             // codes, and both end in the catch below.
                             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                            response.Close();
                             MessageBox.Show("Η διαγραφή έγινε !", "Ενημέρωση");
                         }
                         else MessageBox.Show("Η διαγραφή ΔΕΝ έγινε !", "Αρχείο στον δίσκο !");

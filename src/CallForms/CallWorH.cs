@@ -34,7 +34,9 @@ namespace DorlaRex.CallForms
         override public List<string> GetData(string strFind)
         {
             List<object> defColumns = new List<object>();
-            // The two date columns show the weekday, e.g. "ddd dd/MM/yyyy", centred.
+            // The id column is plain; the two date columns show the weekday, e.g. "ddd dd/MM/yyyy",
+            // centred.
+            defColumns.Add(new DataGridViewTextBoxColumn());
             DataGridViewTextBoxColumn fromDateColumn = new DataGridViewTextBoxColumn();
             fromDateColumn.DefaultCellStyle.Format = "ddd dd/MM/yyyy";
             fromDateColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -43,12 +45,12 @@ namespace DorlaRex.CallForms
             toDateColumn.DefaultCellStyle.Format = "ddd dd/MM/yyyy";
             toDateColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             defColumns.Add(toDateColumn);
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 4; i++)
             {
                 defColumns.Add(new DataGridViewTextBoxColumn() );
             }
-            // defColumns, aName and aTitle line up by index: two formatted date columns, then five
-            // plain ones, seven in total.
+            // defColumns, aName and aTitle line up by index: a plain id column, two formatted date
+            // columns, then four plain ones, seven in total.
             List<string> aName = new List<string>( new[] { "id", "dts", "dte","DatesDescription", "sDelay", "eDelay", "Sxolia" });
             List<string> aTitle = new List<string>(new[] { "Κωδικός", "Έναρξη", "Λήξη", "Τμήμα", "Καθ.Εισ.", "Καθ.Εξ.", "Σχόλια" });
             AlphaFramework af = new AlphaFramework();

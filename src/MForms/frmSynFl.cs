@@ -83,9 +83,9 @@ namespace DorlaRex.MForms
                 //If the record DOES NOT exist -> create new
                 //else -> update
                 string err = "";
-                // Insert runs only when id is exactly "new". Any other value updates the stored
-                // record.
-                if (id.Equals("new"))
+                // Insert runs when id is "new" in any casing, as in LoadData. Any other value
+                // updates the stored record.
+                if (id.ToUpper().Equals("NEW"))
                     err = dataclass.Insert();
                 else
                     err = dataclass.Update();
@@ -222,7 +222,7 @@ namespace DorlaRex.MForms
             {
                 // Documents are keyed on the stored id, so they are refused until the record is
                 // inserted.
-                if (id.Equals("new")) MessageBox.Show("Πρέπει πρώτα να καταχωρήσετε την εγγραφή και μετά να διαχειριστείτε τα έγγραφα !", "Προσοχή !");
+                if (id.ToUpper().Equals("NEW")) MessageBox.Show("Πρέπει πρώτα να καταχωρήσετε την εγγραφή και μετά να διαχειριστείτε τα έγγραφα !", "Προσοχή !");
                 else
                 {
                     frmDocs fd = new frmDocs(megaText_id.Text_Textbox, megaText_Name.Text_Textbox);

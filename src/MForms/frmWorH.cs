@@ -74,8 +74,8 @@ namespace DorlaRex.MForms
         /// </summary>
         public override void LoadData()
         {
-            // The "new" check ignores case here, but UpdateBtn compares with lowercase "new"
-            // exactly, so an id such as "NEW" loads as a new record yet is saved through Update.
+            // The "new" check ignores case here and in UpdateBtn, so "NEW" loads and saves as a
+            // new record.
             if (id.ToUpper().Equals("NEW"))
             {
                 this.Text = "Ωράριο - Νέα Εγγραφή !";
@@ -130,7 +130,7 @@ namespace DorlaRex.MForms
 
                 string update;
                 update = "";
-                if (id.Equals("new"))
+                if (id.ToUpper().Equals("NEW"))
                     update = dataclass.Insert();
                 else
                     update = dataclass.Update();

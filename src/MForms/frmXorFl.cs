@@ -154,8 +154,8 @@ namespace DorlaRex.MForms
 
             string update;
             update = "";
-            // Only the exact lowercase "new" inserts; LoadData treats "NEW" in any case as new.
-            if (id.Equals("new"))
+            // "new" in any casing inserts, as in LoadData.
+            if (id.ToUpper().Equals("NEW"))
                 update = dataclass.Insert();
             else
                 update = dataclass.Update();

@@ -99,17 +99,17 @@ namespace DorlaRex.iForms
                                                             // overwrites the previous file.
                                                             String fileName = @"app_data\database.xml";
 
-                                                            // The data is written out as UTF-16, the same
-                                                            // encoding ReadFile uses for local files, and then
-                                                            // parsed from disk rather than from the string.
-                                                            System.IO.File.WriteAllText(fileName, readData, System.Text.UnicodeEncoding.Unicode);
-
                                                             DataSet mainDataSet = new DataSet();
-                                                            // The try covers only parsing and opening the import
-                                                            // form; failures in ReadFile or the file write above
-                                                            // escape this handler.
+                                                            // The try covers the file write, parsing and opening
+                                                            // the import form; a failed write is shown like a
+                                                            // parsing error.
                                                             try
                                                             {
+                                                                // The data is written out as UTF-16, the same
+                                                                // encoding ReadFile uses for local files, and then
+                                                                // parsed from disk rather than from the string.
+                                                                System.IO.File.WriteAllText(fileName, readData, System.Text.UnicodeEncoding.Unicode);
+
                                                                 // DTD processing is prohibited and no resolver is
                                                                 // set, so the tablet data cannot pull in external
                                                                 // entities or documents while it is parsed.
@@ -160,11 +160,10 @@ namespace DorlaRex.iForms
 
                         String fileName = @"app_data\database.xml";
 
-                        System.IO.File.WriteAllText(fileName, readData, System.Text.UnicodeEncoding.Unicode);
-
                         DataSet mainDataSet = new DataSet();
                         try
                         {
+                            System.IO.File.WriteAllText(fileName, readData, System.Text.UnicodeEncoding.Unicode);
                             using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fileName, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null }))
                                 mainDataSet.ReadXml(reader);
                             Form frm = new CallImport(mainDataSet.Tables[0],"2");
@@ -287,14 +286,24 @@ namespace DorlaRex.iForms
 
         /// <summary>
         /// Any source containing "HTTP" in any letter case, anywhere in the string, is fetched over
-        /// the web; everything else is read as a local UTF-16 file. A null source throws here.
+        /// the web; everything else is read as a local UTF-16 file. A file that cannot be read
+        /// gives the same failure marker as the web. A null source throws here.
         /// </summary>
         public string ReadFile(string f)
         {
             if (f.ToUpper().IndexOf("HTTP") > -1)
                 return (new AlphaFramework()).WebRetrieve(f);
             else
-                return System.IO.File.ReadAllText(f, System.Text.UnicodeEncoding.Unicode);
+            {
+                try
+                {
+                    return System.IO.File.ReadAllText(f, System.Text.UnicodeEncoding.Unicode);
+                }
+                catch
+                {
+                    return "xxxxxxx";
+                }
+            }
         }
 
 
