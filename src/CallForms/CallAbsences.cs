@@ -56,7 +56,7 @@ namespace DorlaRex.CallForms
             return new Absences().Delete(id[0]);
         }
 
-        override public def CallForm(List<string> id)
+        override public Form CallForm(List<string> id)
         {
             if (id[0].Equals("new") && idSyn.Trim().Length > 0)
                 return new MForms.frmAbsences(id[0], idSyn);

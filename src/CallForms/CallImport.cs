@@ -59,7 +59,7 @@ namespace DorlaRex.CallForms
             return aId;
         }
 
-        override public def CallForm(List<string> id)
+        override public Form CallForm(List<string> id)
         {
             return new MForms.frmImport(id[0], id[1], id[2]);
         }

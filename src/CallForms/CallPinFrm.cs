@@ -44,7 +44,7 @@ namespace DorlaRex.CallForms
             return new FilPin().Delete(id[0]);
         }
 
-        override public def CallForm(List<string> id)
+        override public Form CallForm(List<string> id)
         {
             return new MForms.frmPinFl(id[0], type);
         }

@@ -54,7 +54,7 @@ namespace DorlaRex.CallForms
             return new SynFl().Delete(id[0]);
         }
 
-        override public def CallForm(List<string> id)
+        override public Form CallForm(List<string> id)
         {
             return new MForms.frmSynFl(id[0]);
         }

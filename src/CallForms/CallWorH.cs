@@ -69,7 +69,7 @@ namespace DorlaRex.CallForms
             return new WorH().Delete(id[0]);
         }
 
-        override public def CallForm(List<string> id)
+        override public Form CallForm(List<string> id)
         {
             return new MForms.frmWorH(id[0]);
         }

@@ -77,7 +77,7 @@ namespace DorlaRex.CallForms
             return new XroFl().Delete(id[0]);
         }
 
-        override public def CallForm(List<string> id)
+        override public Form CallForm(List<string> id)
         {
             // A new record started while LoadDefaultCombos has locked the search to a contact
             // opens prefilled with that contact id from searchBox.

@@ -75,7 +75,7 @@ namespace templates.Forms
 
         public virtual List<string> GetData(string find) { return new List<string>(); }
         public virtual string Delete(List<string> ids) { return ""; }
-        public virtual def CallForm(List<string> ids) { return null; }
+        public virtual Form CallForm(List<string> ids) { return null; }
         public virtual void CustomizeMenu() { }
         public virtual void LoadDefaultCombos(ComboBox searchBox) { }
 
@@ -105,7 +105,7 @@ namespace templates.Forms
         /// when this list has none; the list reloads when it closes.</summary>
         void Open(List<string> ids)
         {
-            def frm = CallForm(ids);
+            Form frm = CallForm(ids);
             if (frm == null) return;
             frm.FormClosed += (sender, e) => Reload();
             if (MdiParent == null || Modal) frm.ShowDialog();

@@ -8,10 +8,7 @@ using templates.UserControls;
 
 namespace templates.Forms
 {
-    /// <summary>What a list's CallForm opens.</summary>
-    public class def : Form { }
-
-    public class frmMaster : def
+    public class frmMaster : Form
     {
         public string BO;
         public string EXE;
