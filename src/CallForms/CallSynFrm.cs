@@ -118,10 +118,10 @@ namespace DorlaRex.CallForms
                 }
                 // The three lists are filled in the same order, one entry per selected row, so the
                 // map form can pair them by index.
-                Form frmSynhour = new iForms.frmMap(aId, aName, aAddress);
-                frmSynhour.MdiParent = ParentForm;
-                frmSynhour.Text = searchBox.Text;
-                frmSynhour.Show();
+                Form frmSynMap = new iForms.frmMap(aId, aName, aAddress);
+                frmSynMap.MdiParent = ParentForm;
+                frmSynMap.Text = searchBox.Text;
+                frmSynMap.Show();
             };
             //-------------------------------------------
             ToolStripMenuItem sendSynFl1 = new ToolStripMenuItem("Δημιουργία δεδομένων για το tablet 1");
@@ -167,8 +167,7 @@ namespace DorlaRex.CallForms
                     ds.Tables.Add(dt);
                     System.IO.StringWriter writer = new System.IO.StringWriter();
                     ds.WriteXml(writer);
-                    string strHtml = writer.ToString();
-                    System.IO.File.WriteAllText(fName, strHtml,
+                    System.IO.File.WriteAllText(fName, writer.ToString(),
                                                     System.Text.Encoding.UTF8);
                     FilPin fp = new FilPin();
                     string tb = "xr004";

@@ -96,11 +96,11 @@ namespace DorlaRex.MForms
         {
             var fr = UpdateBtn(dataclass.Fields);
             //Copy data from fr -> class
-            foreach (var propOld in fr.GetType().GetProperties())
+            foreach (var prop in fr.GetType().GetProperties())
             {
                 // Copies each property by name, so every property of fr must exist on Fields; a
                 // missing one makes GetProperty return null and throws.
-                dataclass.Fields.GetType().GetProperty(propOld.Name).SetValue(dataclass.Fields, propOld.GetValue(fr));
+                dataclass.Fields.GetType().GetProperty(prop.Name).SetValue(dataclass.Fields, prop.GetValue(fr));
             }
 
             //save
@@ -117,13 +117,13 @@ namespace DorlaRex.MForms
 
         public override void CustomizeMenu()
         {
-            ToolStripMenuItem ViewMenuItem3 = new ToolStripMenuItem("Τύπος");
-            ViewMenuItem3.Click += (sender, e) =>
+            ToolStripMenuItem mnuType = new ToolStripMenuItem("Τύπος");
+            mnuType.Click += (sender, e) =>
             {
                 CallfrmPinFl(FilPin.TypeOfPin.absencestypes, megaCombo_FilId.megaComboBox);
             };
-            ToolStripMenuItem ViewMenuItem31 = new ToolStripMenuItem("Ημερομηνίες με ώρες");
-            ViewMenuItem31.Click += (sender, e) =>
+            ToolStripMenuItem mnuDatesWithHours = new ToolStripMenuItem("Ημερομηνίες με ώρες");
+            mnuDatesWithHours.Click += (sender, e) =>
             {
                 // The toggle is keyed on the exact date-only format string, so both format
                 // literals must stay identical to the ones set in LoadDefaults.
@@ -131,19 +131,19 @@ namespace DorlaRex.MForms
                 {
                     megaDate_fdt.megaDateBox.CustomFormat = "dd/MM/yyy HH:mm:ss";
                     megaDate_ldt.megaDateBox.CustomFormat = "dd/MM/yyy HH:mm:ss";
-                    ViewMenuItem31.Checked = true;
+                    mnuDatesWithHours.Checked = true;
                 }
                 else
                 {
                     megaDate_fdt.megaDateBox.CustomFormat = "dd/MM/yyy";
                     megaDate_ldt.megaDateBox.CustomFormat = "dd/MM/yyy";
-                    ViewMenuItem31.Checked = false;
+                    mnuDatesWithHours.Checked = false;
                 }
             };
 
-            ToolStripDropDownButton ViewMenu = new ToolStripDropDownButton("Ρυθμίσεις");
-            ViewMenu.DropDownItems.AddRange(new ToolStripItem[] { ViewMenuItem3, ViewMenuItem31 });
-            this.menu.Items.AddRange(new ToolStripItem[] { ViewMenu });
+            ToolStripDropDownButton menuSettings = new ToolStripDropDownButton("Ρυθμίσεις");
+            menuSettings.DropDownItems.AddRange(new ToolStripItem[] { mnuType, mnuDatesWithHours });
+            this.menu.Items.AddRange(new ToolStripItem[] { menuSettings });
         }
 
         public override void ErrTrapping(string err, string ctrl)
@@ -167,8 +167,7 @@ namespace DorlaRex.MForms
             // Rebinds the list after the edit dialog closes, so added or renamed types show up at
             // once.
             MyCombo.DataSource = new FilPin("%").ReadZoom(MyType, 0);
-            AlphaFramework T = new AlphaFramework();
-            T.setSI_Combos(MyCombo, sValue);
+            new AlphaFramework().setSI_Combos(MyCombo, sValue);
         }
 
         private void setFormsGlobals()

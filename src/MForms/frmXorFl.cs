@@ -70,7 +70,7 @@ namespace DorlaRex.MForms
         /// Runs on every text change of the contact box, including the one made by base.LoadData,
         /// so the shown name follows the stored id.
         /// </summary>
-        private void megaFind_SynFlId_megaTextBox_textChanged(object sender, EventArgs e)
+        private void megaFind_SynId_megaTextBox_textChanged(object sender, EventArgs e)
         {
             s.Read(megaFind_SynId.megaTextBox.Text);
             megaFind_SynId.megaDisplay.Text = s.Fields.Name;
@@ -338,7 +338,7 @@ namespace DorlaRex.MForms
             this.megaFind_SynId.Text_ScrollBars = System.Windows.Forms.ScrollBars.None;
             this.megaFind_SynId.Text_Textbox = "";
             this.megaFind_SynId.ValueMember = "id";
-            this.megaFind_SynId.megaTextBox_textChanged += new System.EventHandler(this.megaFind_SynFlId_megaTextBox_textChanged);
+            this.megaFind_SynId.megaTextBox_textChanged += new System.EventHandler(this.megaFind_SynId_megaTextBox_textChanged);
             // 
             // megaDate_dt
             // 
