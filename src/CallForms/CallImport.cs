@@ -44,8 +44,7 @@ namespace DorlaRex.CallForms
             // "io", are read by the import loop below.
             List<string> aName = new List<string>( new[] { "dt", "pw", "io" });
             List<string> aTitle = new List<string>(new[] { "Ημερομηνία ώρα", "Κωδικός", "Είσ-Εξ" });
-            AlphaFramework af = new AlphaFramework();
-            aTitle = af.customizationforGrid(aTitle, Name);
+            aTitle = new AlphaFramework().customizationforGrid(aTitle, Name);
             new AlphaFramework().Bind(DataGrid, dt, defColumns, aName, aTitle);
             this.Text = "Δεδομένα απο Tablet "+tablet;
             //===================================
@@ -185,11 +184,11 @@ namespace DorlaRex.CallForms
                         // case. Any other value counts as a disk file and nothing is deleted.
                         if (fp.Fields.name.ToUpper().IndexOf("HTTP")>=0)
                         {
-                            WebRequest request = WebRequest.Create(fp.Fields.name.ToString());
+                            WebRequest request = WebRequest.Create(fp.Fields.name);
                             request.Method = "DELETE";
                             // GetResponse throws on connection failures and on non-success status
                             // codes, and both end in the catch below.
-                            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                            WebResponse response = request.GetResponse();
                             response.Close();
                             MessageBox.Show("Η διαγραφή έγινε !", "Ενημέρωση");
                         }

@@ -64,8 +64,6 @@ namespace DorlaRex.CallForms
             ToolStripMenuItem synhour = new ToolStripMenuItem("Χρόνοι επαφής");
             synhour.Click += (sender, e) =>
             {
-                List<string> aName = new List<string>();
-                List<string> aValue = new List<string>();
                 // Opens one child window per selected row, so five selected rows open five
                 // windows.
                 for (int i = 0; i < DataGrid.SelectedRows.Count; i++)
@@ -78,8 +76,6 @@ namespace DorlaRex.CallForms
             ToolStripMenuItem absences = new ToolStripMenuItem("Απουσίες κ Άδειες επαφής");
             absences.Click += (sender, e) =>
             {
-                List<string> aName = new List<string>();
-                List<string> aValue = new List<string>();
                 for (int i = 0; i < DataGrid.SelectedRows.Count; i++)
                 {
                     Form frmAbsences = new CallAbsences(DataGrid.SelectedRows[i].Cells["Id"].Value.ToString());
@@ -179,7 +175,7 @@ namespace DorlaRex.CallForms
                     fp.Read(tb);
                     // Combined with line 588, this turns the setting into its folder path in lower
                     // case. For example, "A/B/Database.xml" becomes "a/b".
-                    string d = fp.Fields.name.ToString().ToLower().Replace("/database.xml", "/SynFl.xml");
+                    string d = fp.Fields.name.ToLower().Replace("/database.xml", "/SynFl.xml");
                     // One Explorer window opens at the local app_data folder and a second one
                     // opens at line 591. The user pastes the copied path into the second window.
                     System.Diagnostics.Process.Start("explorer.exe", fName.Replace(@"\SynFl.xml",""));

@@ -53,7 +53,6 @@ namespace DorlaRex.CallForms
             // columns, then four plain ones, seven in total.
             List<string> aName = new List<string>( new[] { "id", "dts", "dte","DatesDescription", "sDelay", "eDelay", "Sxolia" });
             List<string> aTitle = new List<string>(new[] { "Κωδικός", "Έναρξη", "Λήξη", "Τμήμα", "Καθ.Εισ.", "Καθ.Εξ.", "Σχόλια" });
-            AlphaFramework af = new AlphaFramework();
             this.Text = "Κατάλογος ωραρίων";
             aTitle = new AlphaFramework().customizationforGrid(aTitle, Name);
             new AlphaFramework().Bind(DataGrid, new WorH(strFind).ReadZoom(Name), defColumns, aName, aTitle);

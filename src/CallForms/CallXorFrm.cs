@@ -63,7 +63,6 @@ namespace DorlaRex.CallForms
             // The "Visible=False" title hides the id column, which stays in the grid for the key
             // list.
             List<string> aTitle = new List<string>(new[] { "Visible=False", "Ημερομηνία", "κωδικός", "όνομα", "Ώρα", "Τύπος" });
-            AlphaFramework af = new AlphaFramework();
             this.Text = "Κατάλογος χρόνων";
             aTitle = new AlphaFramework().customizationforGrid(aTitle, Name);
             new AlphaFramework().Bind(DataGrid, new XroFl(strFind).ReadZoom(Name), defColumns, aName, aTitle);

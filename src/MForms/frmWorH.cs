@@ -129,7 +129,6 @@ namespace DorlaRex.MForms
 
 
                 string update;
-                update = "";
                 if (id.ToUpper().Equals("NEW"))
                     update = dataclass.Insert();
                 else

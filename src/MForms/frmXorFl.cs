@@ -153,7 +153,6 @@ namespace DorlaRex.MForms
 
 
             string update;
-            update = "";
             // "new" in any casing inserts, as in LoadData.
             if (id.ToUpper().Equals("NEW"))
                 update = dataclass.Insert();

@@ -231,9 +231,7 @@ namespace DorlaRex.iForms
             try
             {
                 FilPin pp = new FilPin("%");
-                DataTable dt = new DataTable();
-
-                dt = pp.ReadZoom(FilPin.TypeOfPin.TeachersPin, 0);
+                DataTable dt = pp.ReadZoom(FilPin.TypeOfPin.TeachersPin, 0);
                 for (int i = 0; i < dt.Rows.Count; i++)
                     ls.Add(new user() { username = dt.Rows[i]["Name"].ToString(), password = "" });
             }
