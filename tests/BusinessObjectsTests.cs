@@ -56,7 +56,7 @@ namespace DorlaRex.Tests
             x.Fields.id = "t1";
             x.Fields.SynFlid.id = a;
             x.Fields.dt = new DateTime(2026, 12, 1, 8, 0, 0);
-            x.Fields.InOut = -1;
+            x.Fields.InOut = new InOut().Out;
             x.Insert();
             DataTable times = new XroFl(a).ReadZoom("CallXorFrm");
             Assert.Single(times.Rows);

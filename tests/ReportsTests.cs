@@ -24,10 +24,11 @@ namespace DorlaRex.Tests
         public void EachReportShowsTheRowsOfTheDataMade()
         {
             string id = NewContact("Ελένη", "1");
-            Time(id, 8, 1);
-            Time(id, 9, 1);
-            Time(id, 13, -1);
-            Time(id, 16, -1);
+            InOut io = new InOut();
+            Time(id, 8, io.In);
+            Time(id, 9, io.In);
+            Time(id, 13, io.Out);
+            Time(id, 16, io.Out);
             Absences a = new Absences();
             a.Fields = new AbsencesModel { id = "a1", SynId = new SynFlModel { id = id }, FilId = NewPin(FilPin.TypeOfPin.absencestypes, "Άδεια"),
                                            fdt = DateTime.Today.AddHours(17), ldt = DateTime.Today.AddDays(2), Description = "" };

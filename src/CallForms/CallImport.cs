@@ -110,9 +110,9 @@ namespace DorlaRex.CallForms
                         f.Fields.dt = new DateTime(Convert.ToInt16(xdt.Substring(0, 4)), Convert.ToInt16(xdt.Substring(5, 2)), Convert.ToInt16(xdt.Substring(8, 2)),
                                                    Convert.ToInt16(xdt.Substring(11, 2)), Convert.ToInt16(xdt.Substring(14, 2)), Convert.ToInt16(xdt.Substring(17, 2)));
                         // Only the exact text "In" counts as an entry. Any other value, including
-                        // "in", is stored as an exit (-1).
-                        if (DataGrid.SelectedRows[i].Cells["io"].Value.ToString().Equals("In") ) f.Fields.InOut = 1;
-                        else f.Fields.InOut = -1;
+                        // "in", is stored as an exit (Out).
+                        if (DataGrid.SelectedRows[i].Cells["io"].Value.ToString().Equals("In") ) f.Fields.InOut = new InOut().In;
+                        else f.Fields.InOut = new InOut().Out;
                         // A row is inserted only when Read with the same contact, time and
                         // direction returns 0 and the contact id is non-empty. Every other row is
                         // logged as rejected.
