@@ -173,11 +173,11 @@ namespace DorlaRex.CallForms
                         tb = "xr005";
                     }
                     fp.Read(tb);
-                    // Combined with line 588, this turns the setting into its folder path in lower
-                    // case. For example, "A/B/Database.xml" becomes "a/b".
+                    // Combined with the second Replace below, this turns the setting into its folder
+                    // path in lower case. For example, "A/B/Database.xml" becomes "a/b".
                     string d = fp.Fields.name.ToLower().Replace("/database.xml", "/SynFl.xml");
-                    // One Explorer window opens at the local app_data folder and a second one
-                    // opens at line 591. The user pastes the copied path into the second window.
+                    // One Explorer window opens at the local app_data folder and a second one opens
+                    // after the clipboard is set. The user pastes the copied path into the second one.
                     System.Diagnostics.Process.Start("explorer.exe", fName.Replace(@"\SynFl.xml",""));
                     d = d.ToLower().Replace("/synfl.xml", "");
                     Clipboard.Clear();
