@@ -37,8 +37,8 @@ namespace DorlaRex.Tests
             x.Fields.dt = dt;
             x.Fields.InOut = new InOut().In;
             Assert.Equal("", x.Insert());
-            Assert.Equal(1, new XroFl().Read(id, dt, 1));
-            Assert.Equal(0, new XroFl().Read(id, dt, -1));
+            Assert.Equal(1, new XroFl().Read(id, dt, new InOut().In));
+            Assert.Equal(0, new XroFl().Read(id, dt, new InOut().Out));
             Assert.Equal("", x.Read("t1"));
             Assert.Equal("Νίκος", x.Fields.SynFlid.Name);
         }

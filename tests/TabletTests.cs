@@ -67,7 +67,7 @@ namespace DorlaRex.Tests
             using (new Answers(Answers.Box(DialogResult.Yes), Answers.Box(DialogResult.Ignore),
                                Answers.On<CodeEditor>(c => c.Close()), Answers.Box(DialogResult.OK)))
                 Ui.Button(import.menu, "Ενέργειες", "Εισαγωγή δεδομένων απο το tablet 1").PerformClick();
-            Assert.Equal(1, new XroFl().Read(id, new DateTime(2026, 12, 1, 8, 0, 5), 1));
+            Assert.Equal(1, new XroFl().Read(id, new DateTime(2026, 12, 1, 8, 0, 5), new InOut().In));
             Assert.Single(new XroFl("").ReadZoom("CallXorFrm").Rows);
             string log = File.ReadAllText(Path.Combine("app_data", "import.log"));
             Assert.Contains("Records : 3", log);
@@ -92,7 +92,7 @@ namespace DorlaRex.Tests
             Ui.Find<templates.UserControls.megaFind>(row, "megaFind_SynId").megaTextBox.Text = id;
             Ui.Save(row);
             XroFl x = new XroFl();
-            Assert.Equal(1, x.Read(id, new DateTime(2026, 12, 1, 16, 30, 0), -1));
+            Assert.Equal(1, x.Read(id, new DateTime(2026, 12, 1, 16, 30, 0), new InOut().Out));
         }
     }
 }
